@@ -2,7 +2,7 @@ using System.Text;
 using static Settings.CtxSettingsConst;
 
 namespace Settings {
-  public class CtxSettingsStub : ICtxSettingsStub {
+  public class CtxSettingsStub : IGalretiaSettingsStub {
     /// <summary>
     /// An empty path is passed through unchanged to the settings singleton's Init.
     /// </summary>

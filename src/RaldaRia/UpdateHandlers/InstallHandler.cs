@@ -4,10 +4,11 @@ using System.IO.Pipes;
 using Newtonsoft.Json;
 using UpdaterServiceUtility;
 using UpdaterServiceUtility.Models;
-using RaldaRia.Helpers;
 
 namespace RaldaRia.UpdateHandlers
 {
+    using RaldaRia.Helpers;
+
     /// <summary>
     /// This class represents methods to trigger Obrotro Workspace update installation.
     /// </summary>
@@ -17,6 +18,33 @@ namespace RaldaRia.UpdateHandlers
         /// This named pipe to communicate with Obrotro Workspace Updater Service.
         /// </summary>
         private const string UpdaterServicePipeName = "UpdaterServicePipe-800fad42-1d0f-4f66-8e18-8a0938cdc721";
+
+        /// <summary>
+        /// This method asks updater service to install the downloaded update.
+        /// </summary>
+        /// <param name="updateInstallationDetails"></param>
+        /// <returns>
+        /// Int32.MaxValue if update file path is not found or triggering the installation failed.
+        /// exit code of update installation.
+        /// </returns>
+        internal UInt32 TriggerUpdateInstallation(UpdateInstallationDetails updateInstallationDetails)
+        {
+            string updateFilePath = GetUpdateFilePath(updateInstallationDetails.UpdateFileName);
+            if (string.IsNullOrEmpty(updateFilePath))
+            {
+                NativeUpdaterHelper.WriteUILog("Update installation not triggered: downloaded update file path is not found.");
+                return Int32.MaxValue;
+            }
+
+            InstallationMessage installationMessage = new InstallationMessage
+            {
+                MessageType = MessageType.TriggerInstallation,
+                UpdateFilePath = updateFilePath,
+                InstallationTriggerBehavior = updateInstallationDetails.InstallationTriggerBehavior,
+            };
+
+            return CommunicateWithUpdaterService(JsonConvert.SerializeObject(installationMessage));
+        }
 
         /// <summary>
         /// Get downloaded update file path from registry.

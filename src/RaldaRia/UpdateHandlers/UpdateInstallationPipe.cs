@@ -1,10 +1,11 @@
 using System;
 using System.IO;
 using System.IO.Pipes;
-using RaldaRia.Helpers;
 
 namespace RaldaRia.UpdateHandlers
 {
+    using RaldaRia.Helpers;
+
     /// <summary>
     /// This class contains methods to get communicate with Obrotro Workspace Updater.
     /// </summary>
