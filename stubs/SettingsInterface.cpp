@@ -53,6 +53,15 @@ int copyOut(const Str& s, char16_t* buffer, int length) {
   return SUCCESS;
 }
 
+template <typename Match>
+int removeIf(Match match) {
+  for (auto it = values.begin(); it != values.end();) {
+    if (match(it->first)) it = values.erase(it);
+    else ++it;
+  }
+  return SUCCESS;
+}
+
 // The distinct names one level below path among the category's values, sorted.
 std::set<Str> subPaths(unsigned category, const Str& path) {
   std::set<Str> names;
@@ -88,11 +97,8 @@ int CtxRemoveBoolean(unsigned storage, unsigned category, const char16_t* path, 
 }
 
 int CtxRemoveBlocks(unsigned storage, const char16_t* url) {
-  for (auto it = values.begin(); it != values.end();) {
-    if (std::get<0>(it->first) == storage && under(std::get<2>(it->first), str(url))) it = values.erase(it);
-    else ++it;
-  }
-  return SUCCESS;
+  Str root = str(url);
+  return removeIf([&](const Key& key) { return std::get<0>(key) == storage && under(std::get<2>(key), root); });
 }
 
 int CtxGetSubPathCount(unsigned category, const char16_t* path, int* count) {
@@ -120,11 +126,7 @@ int CtxSetNumeric(unsigned storage, unsigned category, const char16_t* path, con
 }
 
 int CtxResetStorage(unsigned storage) {
-  for (auto it = values.begin(); it != values.end();) {
-    if (std::get<0>(it->first) == storage) it = values.erase(it);
-    else ++it;
-  }
-  return SUCCESS;
+  return removeIf([&](const Key& key) { return std::get<0>(key) == storage; });
 }
 
 int CtxGetPathMapping(unsigned storage, unsigned category, char16_t* buffer, int length) {

@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.InteropServices;
 using System.Text;
 using static Settings.CtxSettingsConst;
@@ -44,17 +45,11 @@ namespace Settings {
     }
 
     public static int GetSubPath(uint category, string path, int index, out string subPath) {
-      StringBuilder buffer = new StringBuilder(MAX_LENGTH);
-      int rv = CtxGetSubPath(category, path, index, buffer, MAX_LENGTH);
-      subPath = buffer.ToString();
-      return rv;
+      return ReadString((buffer, length) => CtxGetSubPath(category, path, index, buffer, length), out subPath);
     }
 
     public static int GetString(uint category, string path, string name, out string value) {
-      StringBuilder buffer = new StringBuilder(MAX_LENGTH);
-      int rv = CtxGetString(category, path, name, buffer, MAX_LENGTH);
-      value = buffer.ToString();
-      return rv;
+      return ReadString((buffer, length) => CtxGetString(category, path, name, buffer, length), out value);
     }
 
     public static int SetString(uint storage, uint category, string path, string name, string value) {
@@ -70,14 +65,19 @@ namespace Settings {
     }
 
     public static int GetPathMapping(uint storage, uint category, out string value) {
-      StringBuilder buffer = new StringBuilder(MAX_LENGTH);
-      int rv = CtxGetPathMapping(storage, category, buffer, MAX_LENGTH);
-      value = buffer.ToString();
-      return rv;
+      return ReadString((buffer, length) => CtxGetPathMapping(storage, category, buffer, length), out value);
     }
 
     public static int GetPermission(uint category, string path, ref bool value) {
       return CtxGetPermission(category, path, ref value);
+    }
+
+    // The library writes a string result into a buffer of MAX_LENGTH characters.
+    private static int ReadString(Func<StringBuilder, int, int> read, out string value) {
+      StringBuilder buffer = new StringBuilder(MAX_LENGTH);
+      int rv = read(buffer, MAX_LENGTH);
+      value = buffer.ToString();
+      return rv;
     }
 
     // Each entry point carries its export name as listed in CtxSettingsConst; string results are
