@@ -13,7 +13,7 @@ namespace RaldaRia
         /// entries as AVAILABLE_UPDATES.
         /// </summary>
         [DllImport("ObrotroReceiverUpdaterHelper.dll", CharSet = CharSet.Unicode)]
-        public static extern int GetAvailableUpdates(ref IntPtr ppICASessions);
+        public static extern int GetAvailableUpdates(ref IntPtr ppAvailableUpdates);
 
         [DllImport("ObrotroReceiverUpdaterHelper.dll", CharSet = CharSet.Unicode)]
         public static extern uint DownloadProgress();

@@ -13,7 +13,7 @@ namespace RaldaRia.Helpers
         /// count from IsUpdateAvailable.
         /// </summary>
         [DllImport("ObrotroReceiverUpdaterHelper.dll", CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode)]
-        public static extern int GetAvailableUpdates(ref IntPtr ppICASessions);
+        public static extern int GetAvailableUpdates(ref IntPtr ppAvailableUpdates);
 
         [DllImport("ObrotroReceiverUpdaterHelper.dll", CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode)]
         public static extern uint IntiateDownloadCancellation();
