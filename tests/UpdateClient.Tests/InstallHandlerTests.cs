@@ -59,7 +59,7 @@ namespace UpdateClient.Tests
                 }
                 Assert.NotSame(connection, await Task.WhenAny(connection, Task.Delay(200)));
             }
-            Assert.Contains("2147483647", output.ToString());
+            Assert.Contains(Int32.MaxValue.ToString(), output.ToString());
         }
 
         [Fact]

@@ -69,7 +69,7 @@ namespace RaldaRia.UpdateHandlers
             // path with a trailing backslash.
             string filePath = directory + @"\CitrixReceiver\" + updateFileName;
 
-            NativeUpdaterHelper.WriteUILog(@"Downloaded update file path: " + filePath);
+            NativeUpdaterHelper.WriteUILog("Downloaded update file path: " + filePath);
 
             return filePath;
         }
@@ -116,7 +116,7 @@ namespace RaldaRia.UpdateHandlers
             catch (Exception ex)
             {
                 NativeUpdaterHelper.WriteUILog($"Communication with updater service failed: {ex}");
-                NativeUpdaterHelper.WriteUILog($"Make sure CWA Updater Service is up and running.");
+                NativeUpdaterHelper.WriteUILog("Make sure CWA Updater Service is up and running.");
 
                 return Int32.MaxValue;
             }
